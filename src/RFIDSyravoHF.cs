@@ -1037,8 +1037,10 @@ public class RFIDSyravoHF : Form
 		while (DelayTimer.Enabled)
 		{
 			// Pumps Windows messages so the Invoke from the serial thread and the timer Tick can
-			// run on this UI thread while the loop waits.
+			// run on this UI thread while the loop waits; what has arrived is taken in here too,
+			// where the port raises no DataReceived (Mono).
 			Application.DoEvents();
+			if (SerialPort1.BytesToRead > 0) SerialPort1_DataReceived(SerialPort1, null);
 		}
 		result = !string.IsNullOrEmpty(fReceiveStr);
 		//' prüfen ob was empfangen wurde

@@ -517,7 +517,7 @@ namespace RFID_Demo
                             this.InfoAdd("SetKey Mifare");
                             this.fc.RFIDFeig.SetKeyMifare(Convert.ToByte(this.NumBlock.Value));
                             this.InfoAdd("Read Mifare");
-                            if (this.fc.RFIDFeig.WriteMifare(Convert.ToByte(this.NumBlock.Value), 1, this.fc.RFIDFeig.ASCIIToHex(this.txtData.Text), 0))
+                            if (this.fc.RFIDFeig.WriteMifare(Convert.ToByte(this.NumBlock.Value), 1, this.txtData.Text, 0))
                             {
                                 this.InfoAdd("Write = OK");
                             }

@@ -239,12 +239,6 @@ namespace RFID_Demo
 				do	
 				{
 					Application.DoEvents();
-                    if (fc.TagType == 7)
-                    {
-                        // Every TITAN read resets the stored password to "00000000", overwriting
-                        // any value set through the password menu.
-                        fc.MyBTLF.TitanPassword = "00000000";
-                    }
                     fc.RFIDData = fc.MyBTLF.SelectTag(fc.TagType);
                     if (fc.MyBTLF.IsTagSelect)
                     {

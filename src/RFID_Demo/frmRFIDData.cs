@@ -385,7 +385,7 @@ namespace RFID_Demo
             bool isTrue = false;
 
             strData = "";
-            if (fc.RFIDFeig.ReadTagBlock24_UHF(Convert.ToInt32(3), Convert.ToInt32(4), Convert.ToInt32(0)))
+            if (fc.RFIDFeig.ReadTagBlock24_UHF(Convert.ToByte(3), Convert.ToByte(4), Convert.ToByte(0)))
             {
                 strData = fc.RFIDFeig.BlockDataAScII;
             }
@@ -428,7 +428,7 @@ namespace RFID_Demo
             strData = "";
             if (fc.HF_Reader_Typ == 0)
             {
-                if (fc.RFIDFeig.ReadTagBlock(Convert.ToInt32(10), Convert.ToInt32(2), Convert.ToInt32(0)))
+                if (fc.RFIDFeig.ReadTagBlock(Convert.ToByte(10), Convert.ToByte(2), Convert.ToByte(0)))
                 {
                     strData = fc.RFIDFeig.BlockDataAScII;
                 }
@@ -436,8 +436,8 @@ namespace RFID_Demo
             if (fc.HF_Reader_Typ == 1)
             {
                 fc.RFIDFeig.SelectMifare();
-                fc.RFIDFeig.SetKeyMifare(Convert.ToInt32(2));
-                if (fc.RFIDFeig.ReadMifare(Convert.ToInt32(2), Convert.ToInt32(1), Convert.ToInt32(0)))
+                fc.RFIDFeig.SetKeyMifare(Convert.ToByte(2));
+                if (fc.RFIDFeig.ReadMifare(Convert.ToByte(2), Convert.ToByte(1), Convert.ToByte(0)))
                 {
                     strData = fc.RFIDFeig.BlockDataAScII;
                 }
@@ -552,9 +552,8 @@ namespace RFID_Demo
 
             if (fc.HF_Reader_Typ == 1)
             {
-                // Pads to at least 8 characters. Since the box length is capped at 8, the result
-                // is exactly 8 characters.
-                for (icount = strTagData.Length; icount <= 7; icount++)
+                // Pads to 16 characters, one Mifare block of plain text.
+                for (icount = strTagData.Length; icount <= 15; icount++)
                 {
                     strTagData += " ";
                 }
@@ -562,9 +561,9 @@ namespace RFID_Demo
                 if (strTagData.Length == 16)
                 {
                     fc.RFIDFeig.SelectMifare();
-                    fc.RFIDFeig.SetKeyMifare(Convert.ToInt32(2));
+                    fc.RFIDFeig.SetKeyMifare(Convert.ToByte(2));
 
-                    isTrue = fc.RFIDFeig.WriteMifare(Convert.ToInt32(2), Convert.ToInt32(1), fc.RFIDFeig.ASCIIToHex(strTagData), Convert.ToInt32(0));
+                    isTrue = fc.RFIDFeig.WriteMifare(Convert.ToByte(2), Convert.ToByte(1), strTagData, Convert.ToByte(0));
                 }
             }
             else
@@ -576,7 +575,7 @@ namespace RFID_Demo
 
                 if (strTagData.Length == 8)
                 {
-                    isTrue = fc.RFIDFeig.WriteTagBlock(Convert.ToInt32(10), Convert.ToInt32(2), fc.RFIDFeig.ASCIIToHex(strTagData), Convert.ToInt32(0));
+                    isTrue = fc.RFIDFeig.WriteTagBlock(Convert.ToByte(10), Convert.ToByte(2), fc.RFIDFeig.ASCIIToHex(strTagData), Convert.ToByte(0));
                 }
             }
 
@@ -599,7 +598,7 @@ namespace RFID_Demo
 
             if (strTagData.Length == 8)
             {
-                isTrue = fc.RFIDFeig.WriteTagBlock24_UHF(Convert.ToInt32(3), Convert.ToInt32(4), fc.RFIDFeig.ASCIIToHex(strTagData), Convert.ToInt32(0));
+                isTrue = fc.RFIDFeig.WriteTagBlock24_UHF(Convert.ToByte(3), Convert.ToByte(4), fc.RFIDFeig.ASCIIToHex(strTagData), Convert.ToByte(0));
             }
 
             return isTrue;
