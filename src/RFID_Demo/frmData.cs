@@ -14,8 +14,7 @@ namespace RFID_Demo
 		internal Label LabelI1;
 		internal Label CountLabel1;
 		internal DataGrid DataGrid1;
-		internal MainMenu MainMenu1;
-		internal MenuItem ExitItem;
+		internal Button btClose;
 		private System.ComponentModel.IContainer components = null;
 
 		public frmData(frmMain fc)
@@ -24,7 +23,7 @@ namespace RFID_Demo
 			this.fc = fc;
 		}
 
-		private void ExitItem_Click(object sender, EventArgs e)
+		private void btClose_Click(object sender, EventArgs e)
 		{
 			Close();
 		}
@@ -45,8 +44,7 @@ namespace RFID_Demo
 			this.LabelI1 = new System.Windows.Forms.Label();
 			this.CountLabel1 = new System.Windows.Forms.Label();
 			this.DataGrid1 = new System.Windows.Forms.DataGrid();
-			this.MainMenu1 = new System.Windows.Forms.MainMenu();
-			this.ExitItem = new System.Windows.Forms.MenuItem();
+			this.btClose = new System.Windows.Forms.Button();
 			this.SuspendLayout();
 			// 
 			// LabelI1
@@ -62,7 +60,7 @@ namespace RFID_Demo
 			this.CountLabel1.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Regular);
 			this.CountLabel1.Location = new System.Drawing.Point(70, 4);
 			this.CountLabel1.Name = "CountLabel1";
-			this.CountLabel1.Size = new System.Drawing.Size(165, 20);
+			this.CountLabel1.Size = new System.Drawing.Size(90, 20);
 			this.CountLabel1.Text = "0";
 			// 
 			// DataGrid1
@@ -74,14 +72,16 @@ namespace RFID_Demo
 			this.DataGrid1.Size = new System.Drawing.Size(236, 240);
 			this.DataGrid1.TabIndex = 1;
 			// 
-			// MainMenu1
+			// btClose
 			// 
-			this.MainMenu1.MenuItems.Add(this.ExitItem);
-			// 
-			// ExitItem
-			// 
-			this.ExitItem.Text = "Close";
-			this.ExitItem.Click += new System.EventHandler(this.ExitItem_Click);
+			this.btClose.BackColor = System.Drawing.Color.DarkOrange;
+			this.btClose.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Bold);
+			this.btClose.Location = new System.Drawing.Point(165, 2);
+			this.btClose.Name = "btClose";
+			this.btClose.Size = new System.Drawing.Size(72, 26);
+			this.btClose.TabIndex = 2;
+			this.btClose.Text = "Close";
+			this.btClose.Click += new System.EventHandler(this.btClose_Click);
 			// 
 			// frmData
 			// 
@@ -92,7 +92,7 @@ namespace RFID_Demo
 			this.Controls.Add(this.LabelI1);
 			this.Controls.Add(this.CountLabel1);
 			this.Controls.Add(this.DataGrid1);
-			this.Menu = this.MainMenu1;
+			this.Controls.Add(this.btClose);
 			this.Name = "frmData";
 			this.Text = "Data";
 			this.ResumeLayout(false);

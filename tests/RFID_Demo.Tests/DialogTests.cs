@@ -24,7 +24,7 @@ namespace RFID_Demo.Tests
                 Count = Data.CountLabel1.Text;
                 Label = Data.LabelI1.Text;
                 Rows = (DataTable)Data.DataGrid1.DataSource;
-                Data.ExitItem.PerformClick();
+                Data.btClose.PerformClick();
             });
 
             fc.FormRFIDData.DataItem.PerformClick();
