@@ -117,7 +117,7 @@ namespace RFID_Demo
 		}
 
 		/// <summary>
-		/// 0 closes every reader connection.
+		/// Closes every reader connection (the screens pass 0).
 		/// </summary>
 		public void CloseReader(int Index)
 		{
