@@ -102,7 +102,8 @@ namespace RFID_Demo
 			}
 			if ((Reader_Typ == 3) || (Reader_Typ == 4))
 			{
-				if (RFIDFeig.Initialize(ConfigurationManager.AppSettings["FEIGPort"]) && RFIDFeig.GetReaderInfo(0))
+				InitReaderHFFeig();
+				if (RFIDFeig.IsActive && RFIDFeig.GetReaderInfo(0))
 				{
 					if (RFIDFeig.IsUHF) { Reader_Typ = 3; }
 					if (RFIDFeig.IsHF) { Reader_Typ = 4; }
