@@ -8,7 +8,8 @@
  *                            PASSWORD, 00000000 when missing, is checked for types 5 and 7).
  *   serialreader syravo      the Syravo HF reader of src/RFIDSyravoHF.cs.
  *                            Field: $RFID_FIELD/syravo.txt, "TYPE UID" (TYPE 03 ISO 15693,
- *                            04 ISO 14443-A Mifare; UID in hex). */
+ *                            04 ISO 14443-A Mifare; UID in hex, most significant byte first;
+ *                            sent as the reader does: padded to 8 bytes, byte order reversed). */
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
@@ -90,16 +91,31 @@ static void AnswerLF(char *line, char *answer)
 	strcpy(answer, "+");
 }
 
+/* The field's UID as the Syravo reader sends it: left-padded with zero bytes to 8 bytes, least
+ * significant byte first. */
+static void ReversedUid(char *uid)
+{
+	char padded[80];
+	int len = strlen(FieldId), pad = len < 16 ? 16 - len : 0, i;
+	memset(padded, '0', pad);
+	strcpy(padded + pad, FieldId);
+	len += pad;
+	for (i = 0; i < len; i += 2) { uid[i] = padded[len - 2 - i]; uid[i + 1] = padded[len - 1 - i]; }
+	uid[len] = 0;
+}
+
 static void AnswerSyravo(char *line, char *answer)
 {
+	char uid[80];
 	unsigned int first, count, i;
 	const char *type = line[0] == 'm' ? "04" : "03";
 	int tag = ReadField("syravo.txt") && strcmp(FieldType, type) == 0;
 
 	if (strcmp(line, "sv") == 0) { strcpy(answer, "HF-Reader V1.00"); return; }
 	if (!tag) { strcpy(answer, "[ERR]:0001"); return; }
-	if (strcmp(line, "id") == 0) { sprintf(answer, "[Typ]:03 [UID]:%s [DSF]:00 [TiF]:00", FieldId); return; }
-	if (strcmp(line, "md") == 0) { sprintf(answer, "[Typ]:04 [UID]:%s", FieldId); return; }
+	ReversedUid(uid);
+	if (strcmp(line, "id") == 0) { sprintf(answer, "[Typ]:03 [UID]:%s [DSF]:00 [TiF]:00", uid); return; }
+	if (strcmp(line, "md") == 0) { sprintf(answer, "[Typ]:04 [UID]:%s", uid); return; }
 	if (sscanf(line + 1, "%*[rw][%x,%x]", &first, &count) != 2 || count > 8) { strcpy(answer, "[ERR]:0002"); return; }
 	if (line[1] == 'r')
 	{

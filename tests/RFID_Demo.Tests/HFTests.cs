@@ -92,13 +92,13 @@ namespace RFID_Demo.Tests
         {
             frmHFSyravo Screen = OpenSyravo();
             Screen.btReadTransponder.PerformClick();
-            Assert.That(Lines(Screen.ListBox1).Last(), Is.EqualTo("TAG-Nr. :78563412000104E0"));
+            Assert.That(Lines(Screen.ListBox1).Last(), Is.EqualTo("TAG-Nr. :E004010012345678"));
             Assert.That(Screen.lbReaderInfo.Text, Is.EqualTo("HF-Reader V1.00"));
 
             Screen.TagView.SelectedIndex = 1;
-            Field("syravo.txt", "04 0011223344556677");
+            Field("syravo.txt", "04 04A1B2C3D4E5F6");
             Screen.btReadTransponder.PerformClick();
-            Assert.That(Lines(Screen.ListBox1).Last(), Is.EqualTo("TAG-Nr. :7766554433221100"));
+            Assert.That(Lines(Screen.ListBox1).Last(), Is.EqualTo("TAG-Nr. :0004A1B2C3D4E5F6"));
 
             Field("syravo.txt", "");
             Screen.TagView.SelectedIndex = 0;
@@ -166,7 +166,7 @@ namespace RFID_Demo.Tests
 
             Data.btReadTag.PerformClick();
             string TagNr = Data.txtBox1.Text;
-            Assert.That(TagNr, Is.EqualTo(ReaderTyp == 2 ? "78563412000104E0" : ReaderTyp == 3 ? "300833B2DDD9014000000000" : "04A1B2C3D4E5F6"));
+            Assert.That(TagNr, Is.EqualTo(ReaderTyp == 2 ? "E004010012345678" : ReaderTyp == 3 ? "300833B2DDD9014000000000" : "04A1B2C3D4E5F6"));
             Data.txtBox2.Text = "Field2";
             Data.btWrite.PerformClick();
             Assert.That(Data.txtBox1.Text, Is.Empty, "written and cleared");
