@@ -8,6 +8,7 @@
 #    pseudo-terminals named like the settings' ports (LFPort, HFSyravoPort), in the current folder
 #    and the tests' folder: Mono opens a port named COM1 as ./COM1;
 #  - Xvfb and a window manager (openbox) when there is no display;
+#  - FONTCONFIG_FILE set to stubs/fonts.conf, which adds Wine's Tahoma (the CE device's font);
 #  - the command with LD_PRELOAD set to the modem-line library, and RFID_FIELD to the folder of the
 #    tags in the readers' fields (stubs/out/field when unset; a sample tag each where none is set).
 set -euo pipefail
@@ -34,6 +35,7 @@ mkdir -p "$RFID_FIELD"
 [ -e "$RFID_FIELD/feig.txt" ] || echo "03 E004010087654321" > "$RFID_FIELD/feig.txt"
 [ -e "$RFID_FIELD/feig-reader.txt" ] || echo "HF" > "$RFID_FIELD/feig-reader.txt"
 export RFID_STUBS="$out"
+export FONTCONFIG_FILE="$root/stubs/fonts.conf"
 
 pids=()
 cleanup() { [ ${#pids[@]} -eq 0 ] || kill "${pids[@]}" 2>/dev/null || true; }
