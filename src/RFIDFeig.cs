@@ -560,7 +560,7 @@ public String GetRTS()
 String cBuf = String.Empty;
 
 cBuf = "";
-R_Result = FECOM_DoPortCmd(iReaderHnd, GetASCIIByte("GetRTS"), Value_Array);
+R_Result = FECOM_DoPortCmd(iPortHnd, GetASCIIByte("GetRTS"), Value_Array);
 if(R_Result == 0)
 {cBuf = ByteArrayToASCII(Value_Array).Trim();}
 
@@ -569,14 +569,14 @@ return cBuf;
 
 public bool SetRTS(String cmd)
 { 
-R_Result = FECOM_DoPortCmd(iReaderHnd, GetASCIIByte("SetRTS"), GetASCIIByte(cmd));
+R_Result = FECOM_DoPortCmd(iPortHnd, GetASCIIByte("SetRTS"), GetASCIIByte(cmd));
 return R_Result == 0;
 }
 
 
 public bool SetDTR(String cmd)
 { 
-R_Result = FECOM_DoPortCmd(iReaderHnd, GetASCIIByte("SetDTR"), GetASCIIByte(cmd));
+R_Result = FECOM_DoPortCmd(iPortHnd, GetASCIIByte("SetDTR"), GetASCIIByte(cmd));
 return R_Result == 0;
 }
 
@@ -585,7 +585,7 @@ public String GetDTR()
 String cBuf = String.Empty;
 
 cBuf = "";
-R_Result = FECOM_DoPortCmd(iReaderHnd, GetASCIIByte(
+R_Result = FECOM_DoPortCmd(iPortHnd, GetASCIIByte(
 "GetDTR"), Value_Array);
 if(R_Result == 0)
 {cBuf = ByteArrayToASCII(Value_Array).Trim();}
@@ -601,7 +601,7 @@ public String GetCTS()
 String cBuf = String.Empty;
 
 cBuf = "";
-R_Result = FECOM_DoPortCmd(iReaderHnd, GetASCIIByte("GetCTS"), Value_Array);
+R_Result = FECOM_DoPortCmd(iPortHnd, GetASCIIByte("GetCTS"), Value_Array);
 if(R_Result == 0)
 { cBuf = System.Text.Encoding.Default.GetString(Value_Array, 0, Value_Array.Length);}
 
@@ -614,7 +614,7 @@ public String GetDSR()
 String cBuf = String.Empty;
 
 cBuf = "";
-R_Result = FECOM_DoPortCmd(iReaderHnd, GetASCIIByte("GetDSR"), Value_Array);
+R_Result = FECOM_DoPortCmd(iPortHnd, GetASCIIByte("GetDSR"), Value_Array);
 if(R_Result == 0)
 {cBuf = ByteArrayToASCII(Value_Array).Trim();}
 
@@ -628,7 +628,7 @@ public String GetDCD()
 String cBuf = String.Empty;
 
 cBuf = "";
-R_Result = FECOM_DoPortCmd(iReaderHnd, GetASCIIByte("GetDCD"), Value_Array);
+R_Result = FECOM_DoPortCmd(iPortHnd, GetASCIIByte("GetDCD"), Value_Array);
 if(R_Result == 0)
 {cBuf = ByteArrayToASCII(Value_Array).Trim();}
 return cBuf;
@@ -645,7 +645,7 @@ bool bBuf = false;
 String cBuf = String.Empty;
 
 bBuf = false;
-FECOM_DoPortCmd(iReaderHnd, GetASCIIByte("GetCTS"), Value_Array);
+FECOM_DoPortCmd(iPortHnd, GetASCIIByte("GetCTS"), Value_Array);
 cBuf = System.Text.Encoding.Default.GetString(Value_Array, 0,Value_Array.Length);
 // True when the CTS text contains "OFF".
 bBuf = cBuf.Contains("OFF");
@@ -695,8 +695,8 @@ public bool SetOn()
 {
 bool DTROn = false;
 bool RTSOn = false; 
-DTROn = FECOM_DoPortCmd(iPortHnd, GetASCIIByte("SetDTR"), GetASCIIByte("ON")) == 1 ? true : false;
-RTSOn = FECOM_DoPortCmd(iPortHnd, GetASCIIByte("SetRTS"), GetASCIIByte("ON")) == 1 ? true : false;
+DTROn = FECOM_DoPortCmd(iPortHnd, GetASCIIByte("SetDTR"), GetASCIIByte("ON")) == 0 ? true : false;
+RTSOn = FECOM_DoPortCmd(iPortHnd, GetASCIIByte("SetRTS"), GetASCIIByte("ON")) == 0 ? true : false;
 return DTROn ? RTSOn : false;
 }
 //--------------------------
@@ -767,7 +767,7 @@ if (iReaderHnd > 0)
 	// An exception from the native open, such as a missing fecomce.dll, is treated as a failed
 	// open; Initialize_alt lets it propagate.
 	try { iPortHnd = FECOM_OpenPort(My_ComArray); }
-	catch(Exception) { iReaderHnd = -1; iPortHnd = -1; }
+	catch(Exception) { iPortHnd = -1; }
 
 	if (iPortHnd > 0)
 		{
@@ -776,8 +776,8 @@ if (iReaderHnd > 0)
 		// The port handle reaches the reader object as decimal text (handle 3 becomes "3"), before
 		// any port parameter is set.
 		R_Result = FEISC_SetReaderPara(iReaderHnd, GetASCIIByte("PortHnd"), GetASCIIByte(iPortHnd.ToString()));		
-		R_Result = FEISC_SetReaderPara(iPortHnd, GetASCIIByte("PowerOnTime"), GetASCIIByte("10"));		
-		R_Result = FEISC_SetReaderPara(iPortHnd, GetASCIIByte("WaitAfterPowerOn"), GetASCIIByte("100"));	
+		R_Result = FEISC_SetReaderPara(iReaderHnd, GetASCIIByte("PowerOnTime"), GetASCIIByte("10"));		
+		R_Result = FEISC_SetReaderPara(iReaderHnd, GetASCIIByte("WaitAfterPowerOn"), GetASCIIByte("100"));	
 		R_Result = FECOM_SetPortPara(iPortHnd, GetASCIIByte("Baud"), GetASCIIByte(sBaud));
 		R_Result = FECOM_SetPortPara(iPortHnd, GetASCIIByte("Frame"), GetASCIIByte(sFrame));
 		R_Result = FECOM_SetPortPara(iPortHnd, GetASCIIByte("Timeout"), GetASCIIByte(sTimeout));
@@ -824,8 +824,8 @@ if (iReaderHnd > 0)
 		if (GetReaderText != null)
 		{GetReaderText("iPortHnd = OK");}
 		R_Result = FEISC_SetReaderPara(iReaderHnd, GetASCIIByte("PortHnd"), GetASCIIByte(iPortHnd.ToString()));		
-		R_Result = FEISC_SetReaderPara(iPortHnd, GetASCIIByte("PowerOnTime"), GetASCIIByte("10"));		
-		R_Result = FEISC_SetReaderPara(iPortHnd, GetASCIIByte("WaitAfterPowerOn"), GetASCIIByte("100"));	
+		R_Result = FEISC_SetReaderPara(iReaderHnd, GetASCIIByte("PowerOnTime"), GetASCIIByte("10"));		
+		R_Result = FEISC_SetReaderPara(iReaderHnd, GetASCIIByte("WaitAfterPowerOn"), GetASCIIByte("100"));	
 		R_Result = FECOM_SetPortPara(iPortHnd, GetASCIIByte("Baud"), GetASCIIByte(sBaud));
 		R_Result = FECOM_SetPortPara(iPortHnd, GetASCIIByte("Frame"), GetASCIIByte(sFrame));
 		R_Result = FECOM_SetPortPara(iPortHnd, GetASCIIByte("Timeout"), GetASCIIByte(sTimeout));
@@ -859,6 +859,8 @@ if (iPortHnd > 0)
 {RetVal = FECOM_ClosePort(iPortHnd);}
 if (iReaderHnd > 0)
 	RetVal = FEISC_DeleteReader(iReaderHnd);
+iReaderHnd = -1;
+iPortHnd = -1;
 
 IsActive = false;
 return RetVal;
@@ -866,7 +868,8 @@ return RetVal;
 public int ReaderUnload()
 {
 // Returns the status of the last close or delete call made, or -1 when no handle was positive.
-// IsCom and IsUSB choose the close function; the handle values are left unchanged.
+// IsCom and IsUSB choose the close function; both handles are -1 afterwards, so a second call
+// closes nothing.
 int RetVal = 0;
 RetVal = -1;
 // Stopping RepeatTimer first ends a running GetUID_Repeat_* loop at its next check.
@@ -886,6 +889,8 @@ if(IsUSB)
 }
 if (iReaderHnd > 0)
 	RetVal = FEISC_DeleteReader(iReaderHnd);
+iReaderHnd = -1;
+iPortHnd = -1;
 
 IsActive = false;
 return RetVal;
@@ -899,7 +904,7 @@ R_Result = FEISC_0x65_SoftVersion(iReaderHnd, cBusAdr, Read_Array, iDataType);
 GetErrorText(R_Result);
 SoftwareInfo = "Software Revision\r\nHardware Type\r\nReader Firmware\r\nTransponder Types";
 SoftwareInfo = ByteToHex(Read_Array);
-SoftwareInfo=SoftwareInfo.Substring(1,16);
+SoftwareInfo=SoftwareInfo.Substring(0,16);
 return R_Result == 0 ? true : false;
 }
 //--------------------------
@@ -1082,7 +1087,7 @@ Write_Array[17] = BNr;
 Write_Array[18] = Blaenge;
 Write_Array[19] = 2;
 
-for(int i=Data.Length; i<= Blaenge*2;i++)
+for(int i=Data.Length; i< Blaenge*4;i+=2)
 {Data = Data + "00";}
 			
 Array = HexToByteArray(Data);
@@ -1128,7 +1133,7 @@ Write_Array[10] = BNr;
 Write_Array[11] = Blaenge;
 Write_Array[12] = 4;
 
-	for(int i=Data.Length; i<= Blaenge*4;i++)
+	for(int i=Data.Length; i< Blaenge*8;i+=2)
 		{Data = Data + "00" ;}
 
 	Array = HexToByteArray(Data);
@@ -1346,7 +1351,7 @@ Write_Array[16] = 0;
 Write_Array[17] = 2;
 Write_Array[18] = 8;
 Write_Array[19] = 2;
-for(int i=Data.Length; i<= 16;i++)
+for(int i=Data.Length; i< 32;i+=2)
 {Data = Data + "00";}
 			
 Array = HexToByteArray(Data);
@@ -1373,9 +1378,10 @@ public bool WriteTagUser512(String Data)
 	if (UIDNr.Length != 32)
 	return false;
 
-	// Same 36-byte layout as WriteTagEPC128, with block 0 and count 32 at bytes 17–18.
-	Pos = 36; 
-	Array = new byte[16];
+	// The layout of WriteTagEPC128, with block 0 and count 32 at bytes 17–18, so the 20 header
+	// bytes carry 64 data bytes (512 bits).
+	Pos = 84; 
+	Array = new byte[64];
 	Write_Array = new byte[Pos];
 	Write_Array[0] = 36;
 	Write_Array[1] = 49;
@@ -1397,7 +1403,7 @@ public bool WriteTagUser512(String Data)
 	Write_Array[17] = 0;
 	Write_Array[18] = 32;
 	Write_Array[19] = 2;
-	for(int i=Data.Length; i<= 16;i++)
+	for(int i=Data.Length; i< 128;i+=2)
 	{Data = Data + "00";}
 			
 	Array = HexToByteArray(Data);
@@ -1505,7 +1511,7 @@ public bool ReadMifare(byte BNr, byte BLaenge,int Index)
 {
 bool Result = false;
 int Pos = 3;
-int Pos_Inc = 5;
+int Pos_Inc = 17;
 int Pos_Sum = 18;
 BlockDataHex = "";
 
@@ -1833,18 +1839,16 @@ TagTyp = "";
 // byte and an 8-byte ID is exactly 11 bytes, and it gives the 16-digit ID that ReadTagBlock
 // requires.
 if (Data.Length < 22) return TAG_Data;
-// The tag count is parsed as decimal text, not hex. "01" gives 1, "10" gives 10 and no ID, and a
-// count containing a hex letter such as "0A" throws FormatException. Only a count of exactly 1
-// yields an ID; any other count returns "" with TagTyp left empty.
-Nr_TAGs = System.Convert.ToInt32(Data.Substring(0, 2));
+// The tag count is the first reply byte in hex: "01" gives 1, "0A" gives 10. Only a count of
+// exactly 1 yields an ID; any other count returns "" with TagTyp left empty.
+Nr_TAGs = System.Convert.ToInt32(Data.Substring(0, 2), 16);
 Data = Data.Substring(2, Data.Length-2);
 
 if (Nr_TAGs == 1)
 	{
 	cBuf = Data.Substring(0, 2);
-	// The type digits are also parsed as decimal text and handed to GetTransponderTyp, which reads
-	// the same digits back as hex.
-	TagTyp = GetTransponderTyp(System.Convert.ToInt32(cBuf));
+	// The type byte is parsed as hex too, so "0A" is 0x0A for GetTransponderTyp.
+	TagTyp = GetTransponderTyp(System.Convert.ToInt32(cBuf, 16));
 	// Types "03" and "00" drop the type byte and one byte after it; every other type drops the
 	// type byte and four more. With type "84", a reply of count, type, four bytes and a 12-byte ID
 	// gives the 24 digits the UHF block methods require. Everything up to the end of the reply is
@@ -1868,13 +1872,13 @@ String cBuf = "";
 String TAG_Data = "";
 TagTyp = "";
 if (Data.Length < 22) return TAG_Data;
-Nr_TAGs = System.Convert.ToInt32(Data.Substring(0, 2));
+Nr_TAGs = System.Convert.ToInt32(Data.Substring(0, 2), 16);
 Data = Data.Substring(2, Data.Length-2);
 
 if (Nr_TAGs == 1)
 	{
 	cBuf = Data.Substring(0, 2);
-	TagTyp = GetTransponderTyp(System.Convert.ToInt32(cBuf));
+	TagTyp = GetTransponderTyp(System.Convert.ToInt32(cBuf, 16));
 	if (cBuf == "03") 
 	{TAG_Data = Data.Substring(4, Data.Length - 4);} 
 	else if (cBuf == "00") 
@@ -2020,12 +2024,9 @@ public String GetTransponderTyp(int iStatus)
 	String Buf = String.Empty;
 	int i = 0;
 
-	// iStatus holds the two type digits read as decimal; prefixing "0x" reads the same digits as
-	// hex again, so "84" becomes 84, then 0x84, then EPC Class 1 Gen 2. Text that is not valid hex
-	// makes i -1, which falls to the default name.
-	try {i = Convert.ToInt32("0x"+iStatus.ToString(), 16);}
-	catch (Exception) 
-	{i = -1;}
+	// iStatus is the type byte, so 0x84 is EPC Class 1 Gen 2; an unlisted type falls to the
+	// default name.
+	i = iStatus;
 
 	switch (i)
 		{

@@ -44,6 +44,8 @@ public class RFIDSyravoHF : Form
 	private string fLastException = string.Empty;
 
 	private string scanline = string.Empty;
+	// Guards scanline, which the serial port's thread appends to and the UI thread takes from.
+	private readonly object ScanLock = new object();
 	private string fReceiveStr = string.Empty;
 
 
@@ -78,9 +80,11 @@ public class RFIDSyravoHF : Form
 		Init();
 	}
 
-	~RFIDSyravoHF()
+	protected override void Dispose(bool disposing)
 	{
-		DeInit();
+		if (disposing)
+			DeInit();
+		base.Dispose(disposing);
 	}
 
 	public string Typ_ISO
@@ -543,6 +547,8 @@ public class RFIDSyravoHF : Form
 		int ID = -1;
 
 		HFCommand = 3;
+		// As in GetUID_ISO, the MIF fields and ErrorID are reset first.
+		ClearVariable_MIF();
 		if (SendTagString("md"))
 		{
 			RetValue = (ErrorID == 0);
@@ -600,7 +606,7 @@ public class RFIDSyravoHF : Form
 	private void SerialPort1_DataReceived(object sender, SerialDataReceivedEventArgs e)
 	{
 		SerialPort oSerialPort = (SerialPort)sender;
-		scanline += oSerialPort.ReadExisting();
+		lock (ScanLock) { scanline += oSerialPort.ReadExisting(); }
 		Invoke(new EventHandler(MyDataReceivedCOM));
 	}
 
@@ -612,22 +618,25 @@ public class RFIDSyravoHF : Form
 	{
 		int pos;
 		string rec_Data;
-		scanline = scanline.TrimStart(new char[] { '\r' });
-		pos = scanline.IndexOf('\r');
-		if (!(pos < 0))
+		lock (ScanLock)
 		{
-			rec_Data = scanline.Substring(0, pos);
-			scanline = scanline.Remove(0, pos + 1);
-			rec_Data = rec_Data.TrimEnd(new char[] { '\r' });
-			if (!string.IsNullOrEmpty(rec_Data))
+			scanline = scanline.TrimStart(new char[] { '\r' });
+			pos = scanline.IndexOf('\r');
+			if (!(pos < 0))
 			{
-				ComRecNeu(rec_Data);
-				PT(true);
+				rec_Data = scanline.Substring(0, pos);
+				scanline = scanline.Remove(0, pos + 1);
+				rec_Data = rec_Data.TrimEnd(new char[] { '\r' });
+				if (!string.IsNullOrEmpty(rec_Data))
+				{
+					ComRecNeu(rec_Data);
+					PT(true);
+				}
 			}
-		}
-		else
-		{
-			// There was no 0x0D in the buffer, so we must be waiting for the rest of the data.
+			else
+			{
+				// There was no 0x0D in the buffer, so we must be waiting for the rest of the data.
+			}
 		}
 	}
 
@@ -931,7 +940,7 @@ public class RFIDSyravoHF : Form
 		int toInt = fromInt + lenInt;
 
 		int posAdd;
-		for (int i = fromInt; i <= toInt; i++)
+		for (int i = fromInt; i < toInt; i++)
 		{
 			posAdd = BlockData.IndexOf("[B" + i.ToString("X2") + "]:");
 			if (!(posAdd < 0))
@@ -1075,7 +1084,7 @@ public class RFIDSyravoHF : Form
 	private void ClearComData()
 	{
 		fReceiveStr = "";
-		scanline = "";
+		lock (ScanLock) { scanline = ""; }
 	}
 
 	//'##################################

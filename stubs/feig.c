@@ -86,15 +86,21 @@ static int SameUID(const unsigned char *id, int len)
 int FEISC_NewReader(int port) { return 1; }
 int FEISC_DeleteReader(int reader) { return 0; }
 int FEISC_SetReaderPara(int reader, const char *para, const char *value) { return 0; }
-int FECOM_OpenPort(const char *port) { return 2; }
-int FECOM_ClosePort(int port) { return 0; }
+/* The one port: handle 2 while open; its DTR and RTS lines, OFF when it opens. */
+static int PortOpen, DTR, RTS;
+int FECOM_OpenPort(const char *port) { PortOpen = 1; DTR = RTS = 0; return 2; }
+int FECOM_ClosePort(int port) { PortOpen = 0; return 0; }
 int FECOM_SetPortPara(int port, const char *para, const char *value) { return 0; }
 int FEISC_0x69_RFReset(int reader, unsigned char bus) { Selected = Authenticated = 0; return 0; }
 
-/* The modem lines of the port: CTS is ON. */
+/* The modem lines of the port: Set/Get DTR and RTS; the reader is powered by RTS and answers with
+ * CTS; DSR and DCD are ON. Another handle than the open port's is unknown (FECOM_ERR_UNKNOWN_HND). */
 int FECOM_DoPortCmd(int port, const char *cmd, char *value)
 {
-	if (strcmp(cmd, "GetCTS") == 0) strcpy(value, "ON");
+	int *line = strstr(cmd, "DTR") ? &DTR : strstr(cmd, "RTS") ? &RTS : NULL;
+	if (port != 2 || !PortOpen) return -1020;
+	if (strncmp(cmd, "Set", 3) == 0 && line) *line = strcmp(value, "ON") == 0;
+	else strcpy(value, (line ? *line : strcmp(cmd, "GetCTS") != 0 || RTS) ? "ON" : "OFF");
 	return 0;
 }
 

@@ -31,6 +31,23 @@ namespace RFID_Demo.Tests
             Screen.ListBox1.Items.Clear();
             Screen.btReadTransponder.PerformClick();
             Assert.That(Lines(Screen.ListBox1), Is.EqualTo(new[] { "Search...UID", "No UID found", "1/Reader: No Transponder selected" }));
+
+            Field("feig.txt", "0A 0123456789ABCDEF");
+            Screen.ListBox1.Items.Clear();
+            Screen.btReadTransponder.PerformClick();
+            Assert.That(Lines(Screen.ListBox1), Is.EqualTo(new[] { "Search...UID", "TAG-Nr. :0123456789ABCDEF", "STMicroelectronics SR176" }), "a type byte with a hex letter");
+        }
+
+        [Test]
+        public void Feig_ModemLines_OfThePort_CheckReaderRaisesThemAgain()
+        {
+            OpenFeig();
+            Assert.That(fc.RFIDFeig.GetRTS(), Does.StartWith("ON"));
+            Assert.That(fc.RFIDFeig.SetRTS("OFF"), Is.True);
+            Assert.That(fc.RFIDFeig.NotCTS(), Is.True, "the reader is down");
+            Assert.That(fc.RFIDFeig.CheckReaderCTS(), Is.True);
+            Assert.That(fc.RFIDFeig.GetCTS(), Does.StartWith("ON"));
+            Assert.That(fc.RFIDFeig.SetOn(), Is.True);
         }
 
         [Test]
@@ -68,6 +85,10 @@ namespace RFID_Demo.Tests
             Screen.btReadWriteData.PerformClick();
             Assert.That(Screen.txtData.Text, Is.EqualTo("Block 10"));
             Assert.That(Lines(Screen.ListBox1).Last(), Is.EqualTo("Read = OK"));
+
+            Assert.That(fc.RFIDFeig.WriteTagBlock(10, 2, "", 0), Is.True, "no data: two blocks of zeros");
+            fc.RFIDFeig.ReadTagBlock(10, 2, 0);
+            Assert.That(fc.RFIDFeig.BlockDataHex, Is.EqualTo("0000000000000000"));
         }
 
         [Test]
@@ -85,6 +106,27 @@ namespace RFID_Demo.Tests
             Screen.cbReadWriteBox.SelectedIndex = 0;
             Screen.btReadWriteData.PerformClick();
             Assert.That(Screen.txtData.Text, Is.EqualTo("0123456789ABCDEF"));
+
+            Screen.NumBlock.Value = 5;
+            Screen.cbReadWriteBox.SelectedIndex = 1;
+            Screen.txtData.Text = "Second block 5 !";
+            Screen.btReadWriteData.PerformClick();
+            Assert.That(fc.RFIDFeig.ReadMifare(4, 2, 0), Is.True);
+            Assert.That(fc.RFIDFeig.BlockDataAScII, Is.EqualTo("0123456789ABCDEFSecond block 5 !"));
+        }
+
+        [Test]
+        public void Feig_Uhf_EpcWritesPadShortData()
+        {
+            Field("feig-reader.txt", "UHF");
+            Field("feig.txt", "84 300833B2DDD9014000000000");
+            PickReader(3);
+            Assert.That(fc.RFIDFeig.GetUID_UHF(), Is.True);
+            Assert.That(fc.RFIDFeig.WriteEPC_UHF(3, 4, "", 0), Is.True);
+
+            Field("feig.txt", "84 300833B2DDD90140000000000000ABCD");
+            fc.RFIDFeig.GetUID_UHF();
+            Assert.DoesNotThrow(() => fc.RFIDFeig.WriteTagEPC128(""));
         }
 
         [Test]
