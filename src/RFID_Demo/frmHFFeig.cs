@@ -251,8 +251,14 @@ namespace RFID_Demo
             this.IsKeyAction = true;
             // IsKeyAction is true only while the handler runs for a non-UI caller. The result is
             // true whenever the handler returns without throwing, whether or not a tag was found.
-            this.btReadTransponder_Click(null, null);
-            this.IsKeyAction = false;
+            try
+            {
+                this.btReadTransponder_Click(null, null);
+            }
+            finally
+            {
+                this.IsKeyAction = false;
+            }
             status = true;
             return status;
         }

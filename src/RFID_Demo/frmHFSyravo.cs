@@ -76,8 +76,14 @@ namespace RFID_Demo
             // triggered from code rather than by the button; it is reset even though the click
             // handler swallows nothing.
             IsKeyAction = true; // Button isn't pressed, but read becomes active
-            btReadTransponder_Click(null, null);
-            IsKeyAction = false;
+            try
+            {
+                btReadTransponder_Click(null, null);
+            }
+            finally
+            {
+                IsKeyAction = false;
+            }
             // Always reports true; the outcome of the read appears only in the event log.
             Result = true;
             return Result;

@@ -199,6 +199,8 @@ namespace RFID_Demo
 
 			strSpace = "";
 			cBox = TagView.SelectedIndex;
+			// Clearing the list (SetItemsToListView) leaves no selection.
+			if (cBox < 0) return;
             fc.TagType = GetTagTypeFormItem(TagView.Items[TagView.SelectedIndex].ToString());
             fc.TagName = TagView.Items[TagView.SelectedIndex].ToString();
             btReadTransponder.Text = "Read Transponder (" + fc.TagType.ToString() + ")";
@@ -212,8 +214,14 @@ namespace RFID_Demo
         public void ReadTransponder()
         {
             IsKeyAction = true;
-            btReadTransponder_Click(null, null);
-            IsKeyAction = false;           
+            try
+            {
+                btReadTransponder_Click(null, null);
+            }
+            finally
+            {
+                IsKeyAction = false;
+            }
         }
 
 		private void btReadTransponder_Click(System.Object sender, System.EventArgs e)

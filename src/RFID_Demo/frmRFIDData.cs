@@ -323,10 +323,10 @@ namespace RFID_Demo
 
 				fc.SC(0);
 				frmDataDlg.ShowDialog();
-				// The dialog is disposed once it returns, because a fresh dialog is created on
-				// each menu click.
-				if (frmDataDlg != null) { frmDataDlg.Dispose(); frmDataDlg = null; }
 			}
+			// The dialog is disposed once it returns, or when the connection did not open,
+			// because a fresh dialog is created on each menu click.
+			if (frmDataDlg != null) { frmDataDlg.Dispose(); frmDataDlg = null; }
 		}
 
 
@@ -744,9 +744,9 @@ namespace RFID_Demo
 				dr = fc.ds_bar.Tables["tblDaten"].Select("VarField1='" + EscapeSql(TagNr) + "'")[0];
 			}
 
-			// Field 5 is overwritten with the time of the save. In add-new mode the read step had
-			// shown today's date instead.
-			txtBox5.Text = thisDate.ToShortTimeString();
+			// Field 5 is overwritten with the date and time of the save. In add-new mode the read
+			// step had shown today's date alone.
+			txtBox5.Text = thisDate.ToShortDateString() + " " + thisDate.ToShortTimeString();
 
 			dr["VarField1"] = TagNr;
 			dr["VarField2"] = txtBox2.Text;

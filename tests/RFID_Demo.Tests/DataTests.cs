@@ -35,6 +35,7 @@ namespace RFID_Demo.Tests
             Data.txtBox4.Text = "four";
             Data.btWrite.PerformClick();
             Assert.That(Stored("VarField1 || VarField3 || VarField4"), Is.EqualTo("1:E004010087654321threefour"));
+            Assert.That(Stored("VarField5"), Does.StartWith("1:" + DateTime.Today.ToShortDateString() + " "), "the date and time of the save");
 
             Data.btReadTag.PerformClick();
             Assert.That(Data.txtBox3.Text, Is.EqualTo("three"));
