@@ -398,7 +398,7 @@ set
 private Byte[] ASCIIToByteArray(String str)
 {
 System.Text.ASCIIEncoding enc = new System.Text.ASCIIEncoding();
-return (Byte[])enc.GetBytes(str);
+return enc.GetBytes(str);
 }
 public String ByteArrayToASCII(Byte[] arr)
 {
@@ -432,7 +432,7 @@ public String GetInverted(String Data)
 {
 // Reverses the characters ("abc" becomes "cba"); WriteMifare uses it to send text back to front.
 String RetBuf = String.Empty;
-for (int i = Data.Length - 1; i >= 0; i += -1)
+for (int i = Data.Length - 1; i >= 0; i--)
 {
 RetBuf = RetBuf + Data[i];
 }
@@ -454,7 +454,7 @@ public String GetByteDataBufferToHexInverted(byte[] Src, int BStart, int BStop)
 {
 // Same inclusive range with the last byte first: range 0..1 of the array above gives "FF0A".
 String RetBuf = String.Empty;
-for (int i = BStop; i >= BStart; i+=-1)
+for (int i = BStop; i >= BStart; i--)
 	RetBuf += Src[i].ToString("X2");
 	return RetBuf;
 }
@@ -489,7 +489,7 @@ System.Text.StringBuilder sb = new System.Text.StringBuilder();
 // "41424".
 for (int i = 0; i <= Input.Length - 2; i += 2)
 {
-((System.Text.StringBuilder)sb.Append(Convert.ToChar(Convert.ToByte(Input.Substring(i, 2), 16)))).ToString();
+sb.Append(Convert.ToChar(Convert.ToByte(Input.Substring(i, 2), 16)));
 }
 RetVal = sb.ToString();
 return RetVal;
@@ -514,7 +514,7 @@ int i = 0;
 TempArray = new Byte[(input.Length/2)];
 for (int n = 0; n <= input.Length - 1; n+=2)
 {
-TempArray[i] =Convert.ToByte(input.Substring(n, 2).ToString(), 16);
+TempArray[i] =Convert.ToByte(input.Substring(n, 2), 16);
 i++;
 }
 return TempArray;
@@ -534,7 +534,7 @@ public byte[] GetASCIIByteDynamic(String src)
 {
 byte[] retBuf;
 System.Text.ASCIIEncoding enc = new System.Text.ASCIIEncoding();
-retBuf = (Byte[])enc.GetBytes(src);
+retBuf = enc.GetBytes(src);
 return retBuf;
 }
 public byte[] GetASCIIByte(String src)
@@ -559,7 +559,6 @@ public String GetRTS()
 {
 String cBuf = String.Empty;
 
-cBuf = "";
 R_Result = FECOM_DoPortCmd(iPortHnd, GetASCIIByte("GetRTS"), Value_Array);
 if(R_Result == 0)
 {cBuf = ByteArrayToASCII(Value_Array).Trim();}
@@ -584,7 +583,6 @@ public String GetDTR()
 {
 String cBuf = String.Empty;
 
-cBuf = "";
 R_Result = FECOM_DoPortCmd(iPortHnd, GetASCIIByte(
 "GetDTR"), Value_Array);
 if(R_Result == 0)
@@ -600,7 +598,6 @@ public String GetCTS()
 {
 String cBuf = String.Empty;
 
-cBuf = "";
 R_Result = FECOM_DoPortCmd(iPortHnd, GetASCIIByte("GetCTS"), Value_Array);
 if(R_Result == 0)
 { cBuf = System.Text.Encoding.Default.GetString(Value_Array, 0, Value_Array.Length);}
@@ -613,7 +610,6 @@ public String GetDSR()
 {
 String cBuf = String.Empty;
 
-cBuf = "";
 R_Result = FECOM_DoPortCmd(iPortHnd, GetASCIIByte("GetDSR"), Value_Array);
 if(R_Result == 0)
 {cBuf = ByteArrayToASCII(Value_Array).Trim();}
@@ -627,7 +623,6 @@ public String GetDCD()
 {
 String cBuf = String.Empty;
 
-cBuf = "";
 R_Result = FECOM_DoPortCmd(iPortHnd, GetASCIIByte("GetDCD"), Value_Array);
 if(R_Result == 0)
 {cBuf = ByteArrayToASCII(Value_Array).Trim();}
@@ -644,7 +639,6 @@ public bool NotCTS()
 bool bBuf = false;
 String cBuf = String.Empty;
 
-bBuf = false;
 FECOM_DoPortCmd(iPortHnd, GetASCIIByte("GetCTS"), Value_Array);
 cBuf = System.Text.Encoding.Default.GetString(Value_Array, 0,Value_Array.Length);
 // True when the CTS text contains "OFF".
@@ -695,9 +689,9 @@ public bool SetOn()
 {
 bool DTROn = false;
 bool RTSOn = false; 
-DTROn = FECOM_DoPortCmd(iPortHnd, GetASCIIByte("SetDTR"), GetASCIIByte("ON")) == 0 ? true : false;
-RTSOn = FECOM_DoPortCmd(iPortHnd, GetASCIIByte("SetRTS"), GetASCIIByte("ON")) == 0 ? true : false;
-return DTROn ? RTSOn : false;
+DTROn = FECOM_DoPortCmd(iPortHnd, GetASCIIByte("SetDTR"), GetASCIIByte("ON")) == 0;
+RTSOn = FECOM_DoPortCmd(iPortHnd, GetASCIIByte("SetRTS"), GetASCIIByte("ON")) == 0;
+return DTROn && RTSOn;
 }
 //--------------------------
 public void OnConnect(IntPtr wParam, IntPtr lParam)
@@ -853,8 +847,7 @@ return Result;
 public int ReaderUnload_alt()
 {
 // Closes through FECOM whatever the connection type, and leaves RepeatTimer running.
-int RetVal = 0;
-RetVal = -1;
+int RetVal = -1;
 if (iPortHnd > 0)
 {RetVal = FECOM_ClosePort(iPortHnd);}
 if (iReaderHnd > 0)
@@ -870,8 +863,7 @@ public int ReaderUnload()
 // Returns the status of the last close or delete call made, or -1 when no handle was positive.
 // IsCom and IsUSB choose the close function; both handles are -1 afterwards, so a second call
 // closes nothing.
-int RetVal = 0;
-RetVal = -1;
+int RetVal = -1;
 // Stopping RepeatTimer first ends a running GetUID_Repeat_* loop at its next check.
 RepeatTimer.Enabled = false;
 if (iPortHnd > 0)
@@ -902,10 +894,9 @@ SoftwareInfo = "";
 ClearByteArray(ref Read_Array);
 R_Result = FEISC_0x65_SoftVersion(iReaderHnd, cBusAdr, Read_Array, iDataType);
 GetErrorText(R_Result);
-SoftwareInfo = "Software Revision\r\nHardware Type\r\nReader Firmware\r\nTransponder Types";
 SoftwareInfo = ByteToHex(Read_Array);
 SoftwareInfo=SoftwareInfo.Substring(0,16);
-return R_Result == 0 ? true : false;
+return R_Result == 0;
 }
 //--------------------------
 public bool GetReaderInfo_Ex(Byte index)
@@ -922,7 +913,7 @@ InfoReader[1] = "Hardware Type:= 0x" + Buf.Substring(6,2);
 nBuf = Convert.ToInt32("0x"+Buf.Substring(8,2),16);
 InfoReader[2] = "Reader Type:" + nBuf.ToString() + " / " + GetReaderTyp(nBuf);
 InfoReader[3] = "Transponder Types:" + Buf.Substring(10,4);
-return R_Result == 0 ? true : false;
+return R_Result == 0;
 }
 //--------------------------
 public bool GetReaderInfo(Byte index)
@@ -946,22 +937,20 @@ InfoReader[3] = "Transponder Types:" + Buf.Substring(10,4);
 // Derived from the reader type name. For example, byte 4 = 0x34 is 52, FEDM_ISC_TYPE_ISCMU92,
 // named "ID ISC.MU92", so IsUHF is true. Unlisted types become "unbekannter Typ" and leave both
 // flags false.
-IsUHF = InfoReader[2].Contains("MU02") || InfoReader[2].Contains("MU95") || InfoReader[2].Contains("MU92") ? true : false;
+IsUHF = InfoReader[2].Contains("MU02") || InfoReader[2].Contains("MU95") || InfoReader[2].Contains("MU92");
 // "M02" also matches "ID ISC.M02.M8" and "ID CPR.M02"; "ID ISC.MU02" does not contain it.
-IsHF = InfoReader[2].Contains("M02") ? true : false;
+IsHF = InfoReader[2].Contains("M02");
 
-return R_Result == 0 ? true : false;
+return R_Result == 0;
 }
 //--------------------------
 int CheckFeigVersion()
 {
 int iRetVal = 0;
-iRetVal = 0;
 COMVersion = GetCOMDLLVersion();
 ISCVersion = GetISCDLLVersion();
 
 ClearByteArray(ref Read_Array);
-iRetVal = 0;
 ReaderInfo = ByteArrayToASCII(Read_Array);
 return iRetVal;
 }
@@ -969,7 +958,6 @@ return iRetVal;
 public String GetCOMDLLVersion()
 {        
 String cBuf = "";
-cBuf = "";
 SetReaderText("GetCOMDLLVersion");
 // Read_Array is not cleared first, so bytes the library does not overwrite are left from earlier
 // calls and end up in the returned text.
@@ -981,7 +969,6 @@ return cBuf;
 public String GetISCDLLVersion()
 {
 String cBuf = "";
-cBuf = "";
 SetReaderText("GetISCDLLVersion");
 FEISC_GetDLLVersion(Read_Array);
 cBuf = ByteArrayToASCII(Read_Array);
@@ -1046,17 +1033,15 @@ if(R_Result == 0)
 	}
 }
 GetErrorText(R_Result);
-Result = R_Result == 0 ? true : false;
+Result = R_Result == 0;
 return Result;		
 }
 //---------------------------------------------------------------
 public bool WriteEPC_UHF(byte BNr, byte Blaenge, String Data, int Index)
 {
 bool Result = false;
-String Wert = String.Empty;
 byte[] Array;
 int Pos = 0;
-int Pos_Sum = 0;
 
 if (UIDNr.Length != 24)
 return false;
@@ -1098,7 +1083,7 @@ for(int i=0; i<= Array.Length -1; i++)
 R_Result = FEISC_0xB0_ISOCmd(iReaderHnd, cBusAdr, Write_Array, Write_Array.Length, cRspData, ref iRspLen, iDataType);
 
 GetErrorText(R_Result);
-Result = R_Result == 0 ? true : false;
+Result = R_Result == 0;
 
 return Result;
 }
@@ -1109,7 +1094,6 @@ public bool WriteTagBlock(byte BNr, byte Blaenge, String Data, int Index)
 bool Result = false;
 byte[] Array;
 int Pos = 0;
-int Pos_Sum = 0;
 
 
 // Request layout: two command bytes, the 8 ID bytes from the first 16 digits of UIDNr at 2–9,
@@ -1144,7 +1128,7 @@ Write_Array[12] = 4;
 	R_Result = FEISC_0xB0_ISOCmd(iReaderHnd, cBusAdr, Write_Array, Write_Array.Length, cRspData, ref iRspLen, iDataType);
 
 GetErrorText(R_Result);
-Result = R_Result == 0 ? true : false;
+Result = R_Result == 0;
 return Result;
 }
 //---------------------------------------------------
@@ -1189,7 +1173,7 @@ Lock_Array[24] = 0;
 R_Result = FEISC_0xB3_EPCCmd(iReaderHnd, cBusAdr, Lock_Array, Lock_Array.Length, cRspData, ref iRspLen, iDataType);
 
 GetErrorText(R_Result);
-Result = R_Result == 0 ? true : false;
+Result = R_Result == 0;
 return Result;
 }
 
@@ -1198,7 +1182,6 @@ public bool WriteTagBlock24_UHF(byte BNr, byte Blaenge, string Data, int Index)
 bool Result = false;
 byte[] Array;
 int Pos = 0;
-int Pos_Sum = 0;
 
 if (UIDNr.Length != 24)
 {SetReaderText("Error:UID length");return false;}
@@ -1247,7 +1230,7 @@ if(R_Result == 0)
 GetErrorText(R_Result);
 }
 
-Result = R_Result == 0 ? true : false;
+Result = R_Result == 0;
 GetErrorText(R_Result);
 
 return Result;
@@ -1311,17 +1294,15 @@ BlockDataAScII = HexToASCII(BlockDataHex);
 }
 
 GetErrorText(R_Result);
-Result = R_Result == 0 ? true : false;
+Result = R_Result == 0;
 return Result;		
 }
 //----------------------------------------------
 public bool WriteTagEPC128(String Data)
 {
 bool Result = false;
-String Wert = String.Empty;
 byte[] Array;
 int Pos = 0;
-int Pos_Sum = 0;
 
 if (UIDNr.Length != 32)
 return false;
@@ -1362,7 +1343,7 @@ for(int i=0; i<= Array.Length -1; i++)
 R_Result = FEISC_0xB0_ISOCmd(iReaderHnd, cBusAdr, Write_Array, Write_Array.Length, cRspData, ref iRspLen, iDataType);
 
 GetErrorText(R_Result);
-Result = R_Result == 0 ? true : false;
+Result = R_Result == 0;
 
 return Result;
 }
@@ -1370,10 +1351,8 @@ return Result;
 public bool WriteTagUser512(String Data)
 {
 	bool Result = false;
-	String Wert = String.Empty;
 	byte[] Array;
 	int Pos = 0;
-	int Pos_Sum = 0;
 
 	if (UIDNr.Length != 32)
 	return false;
@@ -1414,7 +1393,7 @@ public bool WriteTagUser512(String Data)
 	R_Result = FEISC_0xB0_ISOCmd(iReaderHnd, cBusAdr, Write_Array, Write_Array.Length, cRspData, ref iRspLen, iDataType);
 
 	GetErrorText(R_Result);
-	Result = R_Result == 0 ? true : false;
+	Result = R_Result == 0;
 
 	return Result;
 }
@@ -1477,14 +1456,14 @@ public bool GetTagUser512()
 	}
 
 	GetErrorText(R_Result);
-	Result = R_Result == 0 ? true : false;
+	Result = R_Result == 0;
 	return Result;		
 }
 //---------------------------------------------
 public bool GetEPC128()
 {
 // Same scan as GetUID_UHF without the 10 ms pause after the RF reset.
-bool loop = false;
+bool Result = false;
 String cBuf = "";
 R_Result = FEISC_0x69_RFReset(iReaderHnd, cBusAdr);
 UIDNr = "";
@@ -1503,8 +1482,8 @@ if(R_Result == 0)
 		}
 	}
 
-loop = R_Result == 0 ? true : false;
-return loop;		
+Result = R_Result == 0;
+return Result;		
 }
 //--------------------------
 public bool ReadMifare(byte BNr, byte BLaenge,int Index)
@@ -1524,7 +1503,6 @@ ReadMi_Array[2] = BNr;
 ReadMi_Array[3] = BLaenge;
 
 
-iRspLen = cRspData.Length;
 iRspLen = 0;
 R_Result = FEISC_0xB0_ISOCmd(iReaderHnd, cBusAdr, ReadMi_Array, ReadMi_Array.Length, cRspData, ref iRspLen, iDataType);
 
@@ -1551,7 +1529,7 @@ if(R_Result == 0)
 	}
 }
 
-Result = R_Result == 0 ? true : false;
+Result = R_Result == 0;
 
 return Result;		
 }
@@ -1589,12 +1567,11 @@ i = 5;
 for(; i <= l; i++)
 {WriteMi_Array[i] = (Byte)Convert.ToChar(Data[i-5]);}
 
-iRspLen = cRspData.Length;
 iRspLen = 0;
 R_Result = FEISC_0xB0_ISOCmd(iReaderHnd, cBusAdr, WriteMi_Array, WriteMi_Array.Length, cRspData, ref iRspLen, iDataType);
 
 GetErrorText(R_Result);
-Result = R_Result == 0 ? true : false;
+Result = R_Result == 0;
 
 return Result;
 }
@@ -1646,17 +1623,16 @@ if(R_Result == 0)
 		}
 	}
 GetErrorText(R_Result);
-Result = R_Result == 0 ? true : false;
+Result = R_Result == 0;
 return Result;		
 }
 //--------------------------
 public bool SelectMifare()
 {
-bool loop = false;
+bool Result = false;
 String Buf = "";
 Int32 i = 0;
 
-loop = false;
 Buf = UIDNr;
 i = UIDNr.Length;
 // Left-pads UIDNr with '0' to 16 digits, e.g. "A1B2C3D4" becomes "00000000A1B2C3D4". Digits beyond
@@ -1678,14 +1654,13 @@ iRspLen = cRspData.Length;
 R_Result = FEISC_0xB0_ISOCmd(iReaderHnd, cBusAdr, SelMifare_Array, SelMifare_Array.Length,cRspData,ref iRspLen,iDataType);
 GetErrorText(R_Result);
 
-loop = R_Result == 0 ? true : false;
-return loop;		
+Result = R_Result == 0;
+return Result;		
 }
 //--------------------------
 public bool SetKeyMifare(byte Block)
 {
-bool loop = false;
-loop = false;
+bool Result = false;
 
 	Key_Array[0] = 176;
 	Key_Array[1] = 10;
@@ -1715,8 +1690,8 @@ loop = false;
 	iRspLen = cRspData.Length;
 	R_Result = FEISC_0xB2_ISOCmd(iReaderHnd, cBusAdr, Key_Array, Key_Array.Length, cRspData, ref iRspLen, iDataType);
 	GetErrorText(R_Result);
-	loop = R_Result == 0 ? true : false;
-	return loop;		
+	Result = R_Result == 0;
+	return Result;		
 }
 //--------------------------
 public bool GetUID_Repeat_UHF()
@@ -1754,10 +1729,10 @@ return loop;
 //--------------------------
 public bool SetRFReset()
 {
-bool loop = false;
+bool Result = false;
 R_Result = FEISC_0x69_RFReset(iReaderHnd, cBusAdr);
-loop = R_Result == 0 ? true : false;
-return loop;
+Result = R_Result == 0;
+return Result;
 }
 //--------------------------
 public void Delay(int MS)
@@ -1772,7 +1747,7 @@ while (Environment.TickCount < StartTime)
 //--------------------------
 public bool GetUID_UHF()
 {
-bool loop = false;
+bool Result = false;
 String cBuf = "";
 // An RF reset precedes every scan, followed by a 10 ms wait before the inventory request.
 R_Result = FEISC_0x69_RFReset(iReaderHnd, cBusAdr);
@@ -1798,13 +1773,13 @@ if(R_Result == 0)
 		}
 	}
 
-loop = R_Result == 0 ? true : false;
-return loop;
+Result = R_Result == 0;
+return Result;
 }
 //--------------------------
 public bool GetUID_HF()
 {
-bool loop = false;
+bool Result = false;
 String cBuf = "";
 R_Result = FEISC_0x69_RFReset(iReaderHnd, cBusAdr);
 Delay(10);
@@ -1825,8 +1800,8 @@ if(R_Result == 0)
 		}
 	}
 
-loop = R_Result == 0 ? true : false;
-return loop;
+Result = R_Result == 0;
+return Result;
 }
 //--------------------------
 String CheckTAGData_UHF(String Data)
