@@ -721,9 +721,8 @@ if (iReaderHnd > 0)
 	{	
 	SetReaderText("iReaderHnd = OK");
 	FEUSB_ClearScanList();
-	// Option 1 is FEUSB_SCAN_FIRST. Search_Opt is a default instance, so iMask is 0 and all
-	// strings are empty.
-	iPortHnd = FEUSB_ScanAndOpen(1, ref Search_Opt);
+	// Search_Opt is a default instance, so iMask is 0 and all strings are empty.
+	iPortHnd = FEUSB_ScanAndOpen(FEUSB_SCAN_FIRST, ref Search_Opt);
 	if (iPortHnd > 0)
 		{
 		SetReaderText("iPortHnd = OK");
@@ -1997,79 +1996,76 @@ return R_Result;
 public String GetTransponderTyp(int iStatus)
 {
 	String Buf = String.Empty;
-	int i = 0;
 
 	// iStatus is the type byte, so 0x84 is EPC Class 1 Gen 2; an unlisted type falls to the
 	// default name.
-	i = iStatus;
-
-	switch (i)
+	switch (iStatus)
 		{
-		case 0x00:
+		case FEDM_ISC_TR_TYPE_ICODE1:
 		Buf = FEDM_ISC_TR_NAME_ICODE1;
 		break;
-		case 0x01:
+		case FEDM_ISC_TR_TYPE_TAGIT:
 		Buf = FEDM_ISC_TR_NAME_TAGIT;
 		break;
-		case 0x03:
+		case FEDM_ISC_TR_TYPE_ISO15693:
 		Buf = FEDM_ISC_TR_NAME_ISO15693;
 		break;
-		case 0x04:
+		case FEDM_ISC_TR_TYPE_ISO14443A:
 		Buf = FEDM_ISC_TR_NAME_ISO14443A;
 		break;
-		case 0x05:
+		case FEDM_ISC_TR_TYPE_ISO14443B:
 		Buf = FEDM_ISC_TR_NAME_ISO14443B;
 		break;
-		case 0x06:
+		case FEDM_ISC_TR_TYPE_EPC:
 		Buf = FEDM_ISC_TR_NAME_EPC;
 		break;
-		case 0x07:
+		case FEDM_ISC_TR_TYPE_ICODE_UID:
 		Buf = FEDM_ISC_TR_NAME_ICODE_UID;
 		break;
-		case 0x08:
+		case FEDM_ISC_TR_TYPE_JEWEL:
 		Buf = FEDM_ISC_TR_NAME_JEWEL;
 		break;
-		case 0x64:
+		case FEDM_ISC_TR_TYPE_0x64:
 		Buf = FEDM_ISC_TR_NAME_0x64;
 		break;
 
-		case 0x09:
+		case FEDM_ISC_TR_TYPE_ISO18000_3M3:
 		Buf = "";
 		break;
-		case 0x0c:
+		case FEDM_ISC_TR_TYPE_MCRFxxx:
 		Buf = "";
 		break;
-		case 0x0e:
+		case FEDM_ISC_TR_TYPE_KEYBOARD:
 		Buf = "";
 		break;
-		case 0x10:
+		case FEDM_ISC_TR_TYPE_INNOVATRON:
 		Buf = "";
 		break;
-		case 0x11:
+		case FEDM_ISC_TR_TYPE_ASK_CTx:
 		Buf = "";
 		break;
-		case 0x80: 
+		case FEDM_ISC_TR_TYPE_ISO18000_6_A:
 		Buf = FEDM_ISC_TR_NAME_ISO18000_6_A;
 		break;
-		case 0x81: 
+		case FEDM_ISC_TR_TYPE_ISO18000_6_B:
 		Buf = FEDM_ISC_TR_NAME_ISO18000_6_B;
 		break;
-		case 0x83: 
+		case FEDM_ISC_TR_TYPE_EM4222:
 		Buf = FEDM_ISC_TR_NAME_EM4222;
 		break;
-		case 0x84: 
+		case FEDM_ISC_TR_TYPE_EPC_CLASS1_GEN2:
 		Buf = FEDM_ISC_TR_NAME_EPC_CLASS1_GEN2;
 		break;
-		case 0x88: 
+		case FEDM_ISC_TR_TYPE_EPC_CLASS0:
 		Buf = FEDM_ISC_TR_NAME_EPC_CLASS0;
 		break;
-		case 0x89:
+		case FEDM_ISC_TR_TYPE_EPC_CLASS1_GEN1:
 		Buf = FEDM_ISC_TR_NAME_EPC_CLASS1_GEN1;
 		break;
-		case 0x0a:
+		case FEDM_ISC_TR_TYPE_STM_SR176:
 		Buf = FEDM_ISC_TR_NAME_STM_SR176;
 		break;
-		case 0x0b:
+		case FEDM_ISC_TR_TYPE_STM_SRIxx:
 		Buf = FEDM_ISC_TR_NAME_STM_SRIxx;
 		break;
 

@@ -337,7 +337,7 @@ namespace RFID_Demo
                             this.InfoAdd(this.fc.errortext);
                             // Only these two LastErrorID values cause the reader to be initialised
                             // again. Any other failure clears IsRefreshRFID.
-                            if ((this.fc.RFIDFeig.LastErrorID == -1039) || (this.fc.RFIDFeig.LastErrorID == -1030))
+                            if ((this.fc.RFIDFeig.LastErrorID == RFIDFeig.FECOM_ERR_READ_PORT_PARA) || (this.fc.RFIDFeig.LastErrorID == RFIDFeig.FECOM_ERR_TIMEOUT))
                             {
                                 this.IsRefreshRFID = true;
                                 this.InfoAdd("Reader = Error");
@@ -368,7 +368,7 @@ namespace RFID_Demo
                         {
                             this.InfoAdd("No UID found");
                             this.InfoAdd(this.fc.errortext);
-                            if ((this.fc.RFIDFeig.LastErrorID == -1039) || (this.fc.RFIDFeig.LastErrorID == -1030))
+                            if ((this.fc.RFIDFeig.LastErrorID == RFIDFeig.FECOM_ERR_READ_PORT_PARA) || (this.fc.RFIDFeig.LastErrorID == RFIDFeig.FECOM_ERR_TIMEOUT))
                             {
                                 this.IsRefreshRFID = true;
                                 this.InfoAdd("Reader = Error");

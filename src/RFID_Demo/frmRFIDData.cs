@@ -716,9 +716,7 @@ namespace RFID_Demo
 			fc.rs_bar.UpdateCommand = scb_bar.GetInsertCommand();
 			// Each update is keyed on the tag ID in the WHERE clause, so every stored row with
 			// this VarField1 value receives the new values.
-			fc.rs_bar.UpdateCommand.CommandText = "UPDATE [tblDaten] " +		
-				"SET [VarField1] = @p1, [VarField2] = @p2, [VarField3] = @p3, " +
-				"[VarField4] = @p4, [VarField5] = @p5 " +
+			fc.rs_bar.UpdateCommand.CommandText = UpdateSql +
 				" WHERE ([VarField1] = '" + EscapeSql(TagNr) + "')";
 
 			fc.ds_bar.Clear();
