@@ -7,7 +7,7 @@ using System.Runtime.CompilerServices;
 
 public class RFIDSyravoHF : Form
 {
-	public new sealed class ControlChars
+	public sealed class ControlChars
 	{
 
 		public const char Back = '\b'; //' ControlChars.Back Constant
@@ -423,7 +423,7 @@ public class RFIDSyravoHF : Form
 				}
 				catch (Exception e)
 				{
-					fLastException = e.Message.ToString();
+					fLastException = e.Message;
 					SetSerialPortInfo(fLastException);
 					// On failure the message goes to LastException and OnSerialPortInfo, and the
 					// power timer is left as it was.
@@ -442,7 +442,7 @@ public class RFIDSyravoHF : Form
 				}
 				catch (Exception e)
 				{
-					fLastException = e.Message.ToString();
+					fLastException = e.Message;
 					SetSerialPortInfo(fLastException);
 					return;
 				}
@@ -544,7 +544,6 @@ public class RFIDSyravoHF : Form
 	public bool GetUID_MIF()
 	{
 		bool RetValue = false;
-		int ID = -1;
 
 		HFCommand = 3;
 		// As in GetUID_ISO, the MIF fields and ErrorID are reset first.
@@ -560,7 +559,6 @@ public class RFIDSyravoHF : Form
 	public bool GetUID_ISO()
 	{
 		bool RetValue = false;
-		int ID = -1;
 
 		HFCommand = 2;
 		// ISO fields and ErrorID are reset first, so a reply that cannot be parsed leaves them
@@ -794,7 +792,6 @@ public class RFIDSyravoHF : Form
 	//'######################################################################
 	private void ComRecNeu(string RecBuff)
 	{
-		string stra = string.Empty;
 		if (RecBuff.Length > 0)
 		{
 			DelayTimer.Enabled = false;
@@ -885,7 +882,7 @@ public class RFIDSyravoHF : Form
 		int iPos;
 		iPos = Input.IndexOf("[ERR]:");
 
-		if (!(iPos < 0) && true)
+		if (!(iPos < 0))
 		{
 			//'Ergebnisfehler ermitteln (auswerten)
 			try
@@ -1205,7 +1202,7 @@ public class RFIDSyravoHF : Form
 	public string GetInverted(string Data)
 	{
 		string sReturn = string.Empty;
-		for (int i = Data.Length - 1; i >= 0; i += -1)
+		for (int i = Data.Length - 1; i >= 0; i--)
 		{
 			sReturn = sReturn + Data[i];
 		}
@@ -1239,7 +1236,7 @@ public class RFIDSyravoHF : Form
 	public string GetByteDataBufferToHexInverted(byte[] Src, int BStart, int BStop)
 	{
 		string RetStr = string.Empty;
-		for (int i = BStop; i >= BStart; i += -1)
+		for (int i = BStop; i >= BStart; i--)
 		{
 			RetStr = RetStr + Src[i].ToString("X2");
 		}
@@ -1269,10 +1266,8 @@ public class RFIDSyravoHF : Form
 		string RetStr = string.Empty;
 		StringBuilder oBuffer = new StringBuilder();
 
-		char ch;
-		foreach (char currentCh in Input)
+		foreach (char ch in Input)
 		{
-			ch = currentCh;
 			oBuffer.Append(Convert.ToInt32(ch).ToString("X2"));
 		}
 
@@ -1292,7 +1287,7 @@ public class RFIDSyravoHF : Form
 		int i;
 		for (i = 0; i <= Input.Length - 2; i += 2)
 		{
-			oBuffer.Append(Convert.ToChar(Convert.ToByte(Input.Substring(i, 2).ToString(), 16)));
+			oBuffer.Append(Convert.ToChar(Convert.ToByte(Input.Substring(i, 2), 16)));
 		}
 
 		RetStr = oBuffer.ToString();
@@ -1320,7 +1315,7 @@ public class RFIDSyravoHF : Form
 		byteArr = new byte[input.Length / 2];
 		for (int i = 0; i <= input.Length - 1; i += 2)
 		{
-			byteArr[n] = Convert.ToByte(input.Substring(i, 2).ToString(), 16);
+			byteArr[n] = Convert.ToByte(input.Substring(i, 2), 16);
 			n++;
 		}
 		return byteArr;
@@ -1370,8 +1365,7 @@ public class RFIDSyravoHF : Form
 	//'#####################################################
 	public char[] GetASCIIChar(string src)
 	{
-		char[] myByteArray = new char[src.Length];
-		myByteArray = src.ToCharArray();
+		char[] myByteArray = src.ToCharArray();
 
 		return myByteArray;
 	}
