@@ -135,10 +135,7 @@ namespace RFID_Demo
             this.NumBlock.Name = "NumBlock";
             this.NumBlock.Size = new System.Drawing.Size(0x38, 0x16);
             this.NumBlock.TabIndex = 0x29;
-            NumericUpDown block = this.NumBlock;
-            int[] bits = new int[4];
-            bits[0] = 10;
-            block.Value = new decimal(bits);
+            this.NumBlock.Value = new decimal(new int[] { 10, 0, 0, 0 });
             this.NumBlock.ValueChanged += new EventHandler(this.NumBlock_ValueChanged);
             this.btReadWriteData.BackColor = System.Drawing.Color.DarkOrange;
             this.btReadWriteData.Location = new System.Drawing.Point(3, 0x84);
@@ -225,9 +222,8 @@ namespace RFID_Demo
                 {
                     this.ListBox1.Items.Add(Value);
                     this.ListBox1.SelectedIndex = this.ListBox1.Items.Count - 1;
-                    // 0x3e8 is 1000. Adding the 1000th line empties the whole list, not just the
-                    // oldest lines.
-                    if (this.ListBox1.Items.Count >= 0x3e8)
+                    // Adding the 1000th line empties the whole list, not just the oldest lines.
+                    if (this.ListBox1.Items.Count >= 1000)
                     {
                         this.ListBox1.Items.Clear();
                     }
@@ -247,7 +243,6 @@ namespace RFID_Demo
 
         public bool ReadTransponder()
         {
-            bool status = false;
             this.IsKeyAction = true;
             // IsKeyAction is true only while the handler runs for a non-UI caller. The result is
             // true whenever the handler returns without throwing, whether or not a tag was found.
@@ -259,8 +254,7 @@ namespace RFID_Demo
             {
                 this.IsKeyAction = false;
             }
-            status = true;
-            return status;
+            return true;
         }
 
         private void ExitItem_Click(object sender, EventArgs e)
@@ -311,7 +305,7 @@ namespace RFID_Demo
                     {
                         if (this.fc.RFIDFeig.GetReaderInfo(0))
                         {
-                            this.lbReaderInfo.Text = this.fc.RFIDFeig.InfoReader[2].ToString();
+                            this.lbReaderInfo.Text = this.fc.RFIDFeig.InfoReader[2];
                         }
                         else
                         {
@@ -407,11 +401,11 @@ namespace RFID_Demo
                 {
                     // Index 2 of InfoReader goes in the header label, and entries 0 to 3 are
                     // logged. Nothing changes when GetReaderInfo fails.
-                    this.lbReaderInfo.Text = this.fc.RFIDFeig.InfoReader[2].ToString();
-                    this.InfoAdd(this.fc.RFIDFeig.InfoReader[0].ToString());
-                    this.InfoAdd(this.fc.RFIDFeig.InfoReader[1].ToString());
-                    this.InfoAdd(this.fc.RFIDFeig.InfoReader[2].ToString());
-                    this.InfoAdd(this.fc.RFIDFeig.InfoReader[3].ToString());
+                    this.lbReaderInfo.Text = this.fc.RFIDFeig.InfoReader[2];
+                    this.InfoAdd(this.fc.RFIDFeig.InfoReader[0]);
+                    this.InfoAdd(this.fc.RFIDFeig.InfoReader[1]);
+                    this.InfoAdd(this.fc.RFIDFeig.InfoReader[2]);
+                    this.InfoAdd(this.fc.RFIDFeig.InfoReader[3]);
                 }
             }
             finally
@@ -424,8 +418,6 @@ namespace RFID_Demo
 
         private void btReadWriteData_Click(object sender, EventArgs e)
         {
-            string text = string.Empty;
-            string text2 = string.Empty;
             try
             {
                 this.btReadTransponder.Enabled = false;
@@ -494,7 +486,7 @@ namespace RFID_Demo
                         this.txtData.Focus();
                         return;
                     }
-                    if ((this.fc.HF_Reader_Typ == 1) && (this.txtData.Text.Length != 0x10))
+                    if ((this.fc.HF_Reader_Typ == 1) && (this.txtData.Text.Length != 16))
                     {
                         this.InfoAdd("Error. Text need 16 digits Hex");
                         this.txtData.Focus();
@@ -588,22 +580,22 @@ namespace RFID_Demo
             }
             if (this.fc.HF_Reader_Typ == 1)
             {
-                this.txtData.MaxLength = 0x10;
+                this.txtData.MaxLength = 16;
             }
         }
 
         private void MifareItem_Click(object sender, EventArgs e)
         {
-            frmMifareKey key = new frmMifareKey(this.fc);
-            key.txtKey.Text = this.fc.RFIDFeig.MifareKey;
+            frmMifareKey FormKey = new frmMifareKey(this.fc);
+            FormKey.txtKey.Text = this.fc.RFIDFeig.MifareKey;
             // The Mifare menu is enabled only when TagView index 1 is selected, so SelectedIndex
             // is a valid item here.
-            key.lbTagInfo.Text = this.TagView.Items[this.TagView.SelectedIndex].ToString();
-            key.ShowDialog();
-            if (key != null)
+            FormKey.lbTagInfo.Text = this.TagView.Items[this.TagView.SelectedIndex].ToString();
+            FormKey.ShowDialog();
+            if (FormKey != null)
             {
-                key.Dispose();
-                key = null;
+                FormKey.Dispose();
+                FormKey = null;
             }
         }
 
