@@ -71,7 +71,6 @@ namespace RFID_Demo
 
         public bool ReadTransponder()
         {
-            bool Result = false;
             // IsKeyAction is true only for the duration of this call, marking the read as
             // triggered from code rather than by the button; it is reset even though the click
             // handler swallows nothing.
@@ -85,8 +84,7 @@ namespace RFID_Demo
                 IsKeyAction = false;
             }
             // Always reports true; the outcome of the read appears only in the event log.
-            Result = true;
-            return Result;
+            return true;
         }
 
         private void ExitItem_Click(object sender, System.EventArgs e)
@@ -111,8 +109,6 @@ namespace RFID_Demo
 
         private void btReadTransponder_Click(object sender, EventArgs e)
         {
-            string TagData = string.Empty;
-            string Data = string.Empty;
             try
             {
                 // Disable Buttons
@@ -185,11 +181,9 @@ namespace RFID_Demo
         /// <param name="e"></param>
         private void btGetVersion_Click(object sender, EventArgs e)
         {
-
-            string Test = "";
-            Test = fc.RFID_HFSyravo.GetVersion();
-            lbReaderInfo.Text = Test;
-            InfoAdd(Test);
+            string Version = fc.RFID_HFSyravo.GetVersion();
+            lbReaderInfo.Text = Version;
+            InfoAdd(Version);
         }
 
         private void btReadWriteData_Click(object sender, EventArgs e)

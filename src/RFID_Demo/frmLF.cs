@@ -52,8 +52,8 @@ namespace RFID_Demo
 
         public void SetItemsToListView(string Version)
         {
-            // Only the PSK check is case-insensitive; the "btrw-" checks match the original
-            // lower-case string, so FirmwareVersion is not what is tested.
+            // Only the PSK check is case-insensitive; the "btrw-" checks match Version as the
+            // reader sent it.
             string FirmwareVersion = Version.ToUpper();
             TagView.Items.Clear();
             // Order matters: the first matching firmware family decides the list, and anything
@@ -77,7 +77,7 @@ namespace RFID_Demo
                 TagView.Items.Add("Typ 2 - FDX-B ISO 11784/5 - RO");
                 TagView.Items.Add("Typ 7 - EM4450/4550 (TITAN) - RW");
             }
-            else if (Version.ToUpper().Contains("PSK"))
+            else if (FirmwareVersion.Contains("PSK"))
             {
                 TagView.Items.Add("Typ 0 - EM 41xx (UNIQUE) - RO");
                 TagView.Items.Add("Typ 8 - PSK - RO");
@@ -148,10 +148,9 @@ namespace RFID_Demo
 
 		private void btGetVersion_Click(System.Object sender, System.EventArgs e)
 		{
-            string RFIDData = "";
-            RFIDData = fc.MyBTLF.GetVersion();
-            lbReaderInfo.Text = RFIDData;
-            InfoAdd(RFIDData);
+            string Version = fc.MyBTLF.GetVersion();
+            lbReaderInfo.Text = Version;
+            InfoAdd(Version);
 		
 		}
 
@@ -186,18 +185,13 @@ namespace RFID_Demo
 		/// </summary>
 		private int GetTagTypeFormItem(string value)
 		{
-            string rs = string.Empty;            
-            rs = value.Substring(4, 1);
-            return Convert.ToInt32(rs);
+            return Convert.ToInt32(value.Substring(4, 1));
         }
 
 		private void TagView_SelectedIndexChanged(System.Object sender, System.EventArgs e)
 		{
-			string strSpace = string.Empty;
-            int strASCii = 0;
             int cBox = 0;
 
-			strSpace = "";
 			cBox = TagView.SelectedIndex;
 			// Clearing the list (SetItemsToListView) leaves no selection.
 			if (cBox < 0) return;
@@ -226,8 +220,6 @@ namespace RFID_Demo
 
 		private void btReadTransponder_Click(System.Object sender, System.EventArgs e)
 		{		
-			string PSKresult = string.Empty;
-			string Result = string.Empty;
             // The type is re-read from the selection here, so a read always uses what the list
             // shows even if fc.TagType was set elsewhere.
             fc.TagType = GetTagTypeFormItem(TagView.Items[TagView.SelectedIndex].ToString());
@@ -252,7 +244,7 @@ namespace RFID_Demo
                     {
                         InfoAdd("TAG-Nr. :" + fc.RFIDData);
                         fc.PlaySound();
-                        fc.SendUIDNr(fc.RFIDData.ToString());
+                        fc.SendUIDNr(fc.RFIDData);
                     }
                     else
                     {
