@@ -336,7 +336,6 @@ namespace RFID_Demo
 		{
 			bool found = false;
 			string strsql = String.Empty;
-			DateTime thisDate = System.DateTime.Now;
 			int Result = 0;
 
 			fc.CloseConnection();
@@ -353,10 +352,9 @@ namespace RFID_Demo
 				Result = fc.rs_bar.Fill(fc.ds_bar, "tblDaten");
 				if (Result > 0)
 				{
-					DataRow dr = fc.ds_bar.Tables["tblDaten"].NewRow();
 					// The first matching row is used. The fill above returned at least one row, so
 					// index 0 exists.
-					dr = fc.ds_bar.Tables["tblDaten"].Select("VarField1='" + EscapeSql(TagNr) + "'")[0];
+					DataRow dr = fc.ds_bar.Tables["tblDaten"].Select("VarField1='" + EscapeSql(TagNr) + "'")[0];
 
 					found = true;
                     // For tag types 0 and 2, field 2 is left as read from the tag. For all other
@@ -385,7 +383,7 @@ namespace RFID_Demo
             bool isTrue = false;
 
             strData = "";
-            if (fc.RFIDFeig.ReadTagBlock24_UHF(Convert.ToByte(3), Convert.ToByte(4), Convert.ToByte(0)))
+            if (fc.RFIDFeig.ReadTagBlock24_UHF(3, 4, 0))
             {
                 strData = fc.RFIDFeig.BlockDataAScII;
             }
@@ -402,8 +400,8 @@ namespace RFID_Demo
             int Block;
             int Length;
 
-            Block = Convert.ToInt32(10);
-            Length = Convert.ToInt32(2);
+            Block = 10;
+            Length = 2;
 
             strData = "";
             if (fc.HF_Transponder_Typ == 0)
@@ -428,7 +426,7 @@ namespace RFID_Demo
             strData = "";
             if (fc.HF_Reader_Typ == 0)
             {
-                if (fc.RFIDFeig.ReadTagBlock(Convert.ToByte(10), Convert.ToByte(2), Convert.ToByte(0)))
+                if (fc.RFIDFeig.ReadTagBlock(10, 2, 0))
                 {
                     strData = fc.RFIDFeig.BlockDataAScII;
                 }
@@ -436,8 +434,8 @@ namespace RFID_Demo
             if (fc.HF_Reader_Typ == 1)
             {
                 fc.RFIDFeig.SelectMifare();
-                fc.RFIDFeig.SetKeyMifare(Convert.ToByte(2));
-                if (fc.RFIDFeig.ReadMifare(Convert.ToByte(2), Convert.ToByte(1), Convert.ToByte(0)))
+                fc.RFIDFeig.SetKeyMifare(2);
+                if (fc.RFIDFeig.ReadMifare(2, 1, 0))
                 {
                     strData = fc.RFIDFeig.BlockDataAScII;
                 }
@@ -515,8 +513,8 @@ namespace RFID_Demo
             int Block;
             int Length;
 
-            Block = Convert.ToInt32(10);
-            Length = Convert.ToInt32(2);
+            Block = 10;
+            Length = 2;
 
             // Pads the text to 8 characters with spaces, for example "AB" becomes "AB" plus six
             // spaces. The box allows at most 8 characters, so the tag block always receives
@@ -536,7 +534,7 @@ namespace RFID_Demo
                 fc.RFID_HFSyravo.WriteTagBlock_MIF(Block.ToString("X2"), Length.ToString("X2"), strTagData);
             }
 
-            isTrue = !(fc.RFID_HFSyravo.ErrorID != 0);
+            isTrue = fc.RFID_HFSyravo.ErrorID == 0;
 
             return isTrue;
         }
@@ -561,9 +559,9 @@ namespace RFID_Demo
                 if (strTagData.Length == 16)
                 {
                     fc.RFIDFeig.SelectMifare();
-                    fc.RFIDFeig.SetKeyMifare(Convert.ToByte(2));
+                    fc.RFIDFeig.SetKeyMifare(2);
 
-                    isTrue = fc.RFIDFeig.WriteMifare(Convert.ToByte(2), Convert.ToByte(1), strTagData, Convert.ToByte(0));
+                    isTrue = fc.RFIDFeig.WriteMifare(2, 1, strTagData, 0);
                 }
             }
             else
@@ -575,7 +573,7 @@ namespace RFID_Demo
 
                 if (strTagData.Length == 8)
                 {
-                    isTrue = fc.RFIDFeig.WriteTagBlock(Convert.ToByte(10), Convert.ToByte(2), fc.RFIDFeig.ASCIIToHex(strTagData), Convert.ToByte(0));
+                    isTrue = fc.RFIDFeig.WriteTagBlock(10, 2, fc.RFIDFeig.ASCIIToHex(strTagData), 0);
                 }
             }
 
@@ -598,7 +596,7 @@ namespace RFID_Demo
 
             if (strTagData.Length == 8)
             {
-                isTrue = fc.RFIDFeig.WriteTagBlock24_UHF(Convert.ToByte(3), Convert.ToByte(4), fc.RFIDFeig.ASCIIToHex(strTagData), Convert.ToByte(0));
+                isTrue = fc.RFIDFeig.WriteTagBlock24_UHF(3, 4, fc.RFIDFeig.ASCIIToHex(strTagData), 0);
             }
 
             return isTrue;
@@ -654,7 +652,7 @@ namespace RFID_Demo
                             SBlockData11 = fc.MyBTLF.WriteTagData(fc.TagType, "11", strTagData.Substring(8, 8));
                         }
                     }
-                    break; ;
+                    break;
 
                 case 7:
                     if (fc.MyBTLF.IsTagSelect)
@@ -688,7 +686,6 @@ namespace RFID_Demo
 
 		private bool WriteDataToDataBase(string TagNr)
 		{
-			string strTagNr = TagNr;
             bool isnew = false;
 			DateTime thisDate = System.DateTime.Now;
 			int Result = 0;
@@ -805,13 +802,13 @@ namespace RFID_Demo
 						WriteDataToDataBase(TagNr);
 
 						ClearTextBoxes();
-						TextBoxAvtive(false);
+						TextBoxActive(false);
 						ButtonActive(1);
 						fc.PlaySound();
 					}
 					else
 					{
-						TextBoxAvtive(false);
+						TextBoxActive(false);
 						txtBox1.Text = "No Tag found";
 						ButtonActive(1);
 						// The label is built from its current text. Repeated failures therefore
@@ -832,13 +829,13 @@ namespace RFID_Demo
 							WriteDataToDataBase(TagNr);
 
 							ClearTextBoxes();
-							TextBoxAvtive(false);
+							TextBoxActive(false);
 							ButtonActive(1);
 							fc.PlaySound();
 						}
 						else
 						{
-							TextBoxAvtive(false);
+							TextBoxActive(false);
 							txtBox1.Text = "No Tag found";
 							ButtonActive(1);
 							lbInfo1.Text = "No " + lbInfo1.Text + " found";
@@ -855,13 +852,13 @@ namespace RFID_Demo
 							WriteDataToDataBase(TagNr);
 
 							ClearTextBoxes();
-							TextBoxAvtive(false);
+							TextBoxActive(false);
 							ButtonActive(1);
 							fc.PlaySound();
 						}
 						else
 						{
-							TextBoxAvtive(false);
+							TextBoxActive(false);
 							txtBox1.Text = "No Tag found";
 							ButtonActive(1);
 							lbInfo1.Text = "No " + lbInfo1.Text + " found";
@@ -880,14 +877,14 @@ namespace RFID_Demo
 						WriteDataToDataBase(TagNr);
 
 						ClearTextBoxes();
-						TextBoxAvtive(false);
+						TextBoxActive(false);
 						ButtonActive(1);
 
 						fc.PlaySound();
 					}
 					else
 					{
-						TextBoxAvtive(false);
+						TextBoxActive(false);
 						txtBox1.Text = "No Tag found";
 						ButtonActive(1);
 
@@ -908,13 +905,13 @@ namespace RFID_Demo
 						WriteDataToDataBase(TagNr);
 
 						ClearTextBoxes();
-						TextBoxAvtive(false);
+						TextBoxActive(false);
 						ButtonActive(1);
 						fc.PlaySound();
 					}
 					else
 					{
-						TextBoxAvtive(false);
+						TextBoxActive(false);
 						txtBox1.Text = "No Tag found";
 						ButtonActive(1);
 
@@ -950,7 +947,7 @@ namespace RFID_Demo
 					{
 						fc.PlaySound();
 
-						TextBoxAvtive(true);
+						TextBoxActive(true);
 						txtBox1.Text = TagNr;
 						ButtonActive(2);
 
@@ -963,7 +960,7 @@ namespace RFID_Demo
 					}
 					else
 					{
-						TextBoxAvtive(false);
+						TextBoxActive(false);
 						txtBox1.Text = "No Tag found";
 						ButtonActive(1);
 						lbInfo1.Text = "No " + lbInfo1.Text + " found";
@@ -982,7 +979,7 @@ namespace RFID_Demo
 							// used as the database key when writing.
 							TagNr = fc.RFID_HFSyravo.UIDRevNr_ISO;
 
-							TextBoxAvtive(true);
+							TextBoxActive(true);
 							txtBox1.Text = TagNr;
 							ButtonActive(2);
 
@@ -992,7 +989,7 @@ namespace RFID_Demo
 						}
 						else
 						{
-							TextBoxAvtive(false);
+							TextBoxActive(false);
 							txtBox1.Text = "No Tag found";
 							ButtonActive(1);
 							lbInfo1.Text = "No " + lbInfo1.Text + " found";
@@ -1006,7 +1003,7 @@ namespace RFID_Demo
 							fc.PlaySound();
 							TagNr = fc.RFID_HFSyravo.UIDRevNr_MIF;
 
-							TextBoxAvtive(true);
+							TextBoxActive(true);
 							txtBox1.Text = TagNr;
 							ButtonActive(2);
 
@@ -1016,7 +1013,7 @@ namespace RFID_Demo
 						}
 						else
 						{
-							TextBoxAvtive(false);
+							TextBoxActive(false);
 							txtBox1.Text = "No Tag found";
 							ButtonActive(1);
 							lbInfo1.Text = "No " + lbInfo1.Text + " found";
@@ -1031,7 +1028,7 @@ namespace RFID_Demo
 						fc.PlaySound();
 						TagNr = fc.RFIDFeig.UIDNr;
 
-						TextBoxAvtive(true);
+						TextBoxActive(true);
 						txtBox1.Text = TagNr;
 
 						ButtonActive(2);
@@ -1042,7 +1039,7 @@ namespace RFID_Demo
 					}
 					else
 					{
-						TextBoxAvtive(false);
+						TextBoxActive(false);
 						txtBox1.Text = "No Tag found";
 						ButtonActive(1);
 
@@ -1058,7 +1055,7 @@ namespace RFID_Demo
 						fc.PlaySound();
 						TagNr = fc.RFIDFeig.UIDNr;
 
-						TextBoxAvtive(true);
+						TextBoxActive(true);
 						txtBox1.Text = TagNr;
 
 						ButtonActive(2);
@@ -1069,7 +1066,7 @@ namespace RFID_Demo
 					}
 					else
 					{
-						TextBoxAvtive(false);
+						TextBoxActive(false);
 						txtBox1.Text = "No Tag found";
 						ButtonActive(1);
 
@@ -1094,7 +1091,7 @@ namespace RFID_Demo
 
 		private void frmRFIDData_Load(object sender, System.EventArgs e)
 		{
-			TextBoxAvtive(false);
+			TextBoxActive(false);
 			// All controls start disabled. They are enabled only when the reader chosen by
 			// Reader_Typ reports itself active.
 			ButtonActive(0);
@@ -1184,7 +1181,7 @@ namespace RFID_Demo
 			}
 		}
 
-		private void TextBoxAvtive(bool Active)
+		private void TextBoxActive(bool Active)
 		{
 			txtBox1.Enabled = Active;
 			txtBox2.Enabled = Active;
@@ -1198,7 +1195,7 @@ namespace RFID_Demo
 			// Cancelling discards the edits on screen. The field contents stay in place until the
 			// next read clears them.
 			fc.CloseConnection();
-			TextBoxAvtive(false);
+			TextBoxActive(false);
 			ButtonActive(1);
 		}
 
