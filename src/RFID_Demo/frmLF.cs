@@ -190,9 +190,7 @@ namespace RFID_Demo
 
 		private void TagView_SelectedIndexChanged(System.Object sender, System.EventArgs e)
 		{
-            int cBox = 0;
-
-			cBox = TagView.SelectedIndex;
+            int cBox = TagView.SelectedIndex;
 			// Clearing the list (SetItemsToListView) leaves no selection.
 			if (cBox < 0) return;
             fc.TagType = GetTagTypeFormItem(TagView.Items[TagView.SelectedIndex].ToString());
