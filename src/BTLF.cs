@@ -20,6 +20,12 @@ public class BTLF
 	public string TitanPassword = "00000000";
 	public string Hitag2Password = "00000000";
 
+	/// <summary>
+	/// Raised for each command sent (Direction ">") and each answer line received ("<").
+	/// </summary>
+	public delegate void GetOnLFDataEventHandler(object sender, string Direction, string Data);
+	public event GetOnLFDataEventHandler OnLFData;
+
 	public BTLF()
 	{
 		SerialPort1.PortName = "COM1";
@@ -105,11 +111,22 @@ public class BTLF
 		{
 			SerialPort1.DiscardInBuffer();
 			SerialPort1.Write(Command + "\r");
-			return SerialPort1.ReadLine().Trim();
+			SetReaderText(">", Command);
+			string Answer = SerialPort1.ReadLine().Trim();
+			SetReaderText("<", Answer);
+			return Answer;
 		}
 		catch (Exception)
 		{
 			return "- 99";
+		}
+	}
+
+	private void SetReaderText(string Direction, string Data)
+	{
+		if (OnLFData != null)
+		{
+			OnLFData(this, Direction, Data);
 		}
 	}
 

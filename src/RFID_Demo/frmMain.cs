@@ -66,6 +66,7 @@ namespace RFID_Demo
 			ds_bar = new DataSet();
 
 			MyBTLF = new BTLF();
+			MyBTLF.OnLFData += new BTLF.GetOnLFDataEventHandler(MyBTLF_OnLFData);
 			RFID_HFSyravo = new RFIDSyravoHF();
 			// Its receive handler calls Invoke, which needs the window handle.
 			IntPtr SyravoHandle = RFID_HFSyravo.Handle;
@@ -200,6 +201,14 @@ namespace RFID_Demo
 			if ((FormHFSyravo != null) && !FormHFSyravo.IsDisposed && FormHFSyravo.EventItem.Checked)
 			{
 				FormHFSyravo.InfoAdd(Direction + " " + Data);
+			}
+		}
+
+		private void MyBTLF_OnLFData(object sender, string Direction, string Data)
+		{
+			if ((FormLF != null) && !FormLF.IsDisposed && FormLF.EventItem.Checked)
+			{
+				FormLF.InfoAdd(Direction + " " + Data);
 			}
 		}
 

@@ -46,6 +46,20 @@ namespace RFID_Demo.Tests
         }
 
         [Test]
+        public void ShowEvents_AddsWhatGoesToAndComesFromTheReader()
+        {
+            frmLF Screen = OpenLF();
+            Screen.EventItem.PerformClick();
+            Screen.btReadTransponder.PerformClick();
+            Assert.That(Lines(Screen.ListBox1), Is.EqualTo(new[] { "> SEL 1", "< 0012345678", "TAG-Nr. :0012345678" }));
+
+            Screen.EventItem.PerformClick();
+            Screen.ClearItem.PerformClick();
+            Screen.btReadTransponder.PerformClick();
+            Assert.That(Lines(Screen.ListBox1), Is.EqualTo(new[] { "TAG-Nr. :0012345678" }));
+        }
+
+        [Test]
         public void Block_WrittenWithFourCharacters_ReadsBack_TwoAreRefused()
         {
             frmLF Screen = OpenLF();
